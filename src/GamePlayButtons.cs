@@ -20,7 +20,7 @@ public class GamePlayButtons : MonoBehaviour
 	public GameObject Bike4;
 	public GameObject Cam1;
 	GameObject Cam2;
-	int c;
+	int camState;
 	public Material SkyEarlyDusk;
 	public Material AfterNoon;
 	public Material RainyNoon;
@@ -264,18 +264,18 @@ public class GamePlayButtons : MonoBehaviour
 
 	public void CamChange()
 	{
-		// c alternates between 1 (the bike's own camera) and 2 (Cam1), then resets to 0.
-		c++;
-		if(c==1)
+		// camState alternates between 1 (the bike's own camera) and 2 (Cam1), then resets to 0.
+		camState++;
+		if(camState==1)
 		{
 			Cam2.SetActive(true);
 			Cam1.SetActive(false);
 		}
-		if(c==2)
+		if(camState==2)
 		{
 			Cam1.SetActive(true);
 			Cam2.SetActive(false);
-			c=0;
+			camState=0;
 		}
 	}
 }
