@@ -13,12 +13,12 @@ public class LevelsSceneScript : MonoBehaviour
 	{
 		Time.timeScale=1;
 		AudioListener.volume=1;
-		int a;
-		a = PlayerPrefs.GetInt("opl");
+		int highestCompleted;
+		highestCompleted = PlayerPrefs.GetInt("opl");
 		// Unlocks buttons 0 to opl inclusive, which opens one level past the last completed; with
 		// no save only button 0 opens. The levels array must have more than opl entries or this
 		// throws.
-		for(int i=0;i<=a;i++)
+		for(int i=0;i<=highestCompleted;i++)
 		{
 			levels[i].GetComponent<UnityEngine.UI.Button>().interactable=true;
 			levels[i].transform.FindChild("Text").GetComponent<UnityEngine.UI.Text>().enabled=true;

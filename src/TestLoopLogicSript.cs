@@ -43,11 +43,11 @@ public class TestLoopLogicSript : MonoBehaviour {
 		}
 	}
 
-	private void ActiveNextGOB(int a)
+	private void ActiveNextGOB(int activeIndex)
 	{
 		for (int i=0; i<Destinations.Length;i++) 
 		{
-			if(i==a )
+			if(i==activeIndex )
 			{				
 				Destinations[i].SetActive(true);
 			}
